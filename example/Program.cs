@@ -47,7 +47,7 @@ static class Program
 						Event.current = new Event { type = EventType.MouseDown, clickCount = int.Parse(word[2]) };
 					break;
 				case "wait":
-					frames = (int)(float.Parse(word[1]) * 10);
+					frames = (int)MathF.Round(float.Parse(word[1]) * 10);
 					break;
 				case "look":
 					Console.WriteLine("cursor " + (Screen.showCursor ? "shown" : "hidden") + ", sound " + (AudioListener.pause ? "off" : "on"));
