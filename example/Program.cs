@@ -40,6 +40,8 @@ static class Program
 					break;
 				case "key":
 					Input.key = Enum.Parse<KeyCode>(word[1]);
+					if (word.Length > 2)
+						frames = int.Parse(word[2]);
 					break;
 				case "mouse":
 					Input.mousePosition = new Vector3(float.Parse(word[1]), 300, 0);
@@ -57,6 +59,7 @@ static class Program
 			}
 			for (int i = 0; i < frames; i++)
 				Application.Frame(0.1F);
+			Input.key = KeyCode.None;
 		}
 	}
 

@@ -11,7 +11,7 @@ public class EventClickBack : MonoBehaviour {
     void Update () {
 	    // Escape or A steps back one screen: scene 1 returns to scene 0, and any scene above 1
 	    // returns to scene 1.
-	    if (Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.A))
+	    if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.A))
         {
             if (Application.loadedLevel == 1)
             {

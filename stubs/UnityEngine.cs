@@ -257,11 +257,11 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 
 		/// <summary>
-		/// The key held during the next frame.
+		/// The key held, and the one held at the frame before.
 		/// </summary>
-		public static KeyCode key;
+		public static KeyCode key, held;
 
-		public static bool GetKey(KeyCode code) => code == key;
+		public static bool GetKeyDown(KeyCode code) => code == key && code != held;
 	}
 
 	public class Event
@@ -290,14 +290,9 @@ namespace UnityEngine
 	{
 		static Dictionary<string, int> values = new Dictionary<string, int>();
 
-		public static int GetInt(string key) => values.GetValueOrDefault(key);
+		public static int GetInt(string key, int defaultValue = 0) => values.GetValueOrDefault(key, defaultValue);
 
 		public static void SetInt(string key, int value) => values[key] = value;
-	}
-
-	public static class Debug
-	{
-		public static void LogError(object message) => Console.WriteLine(message);
 	}
 
 	/// <summary>
@@ -378,7 +373,7 @@ namespace UnityEngine
 				Object.DestroyNow(due.target);
 			}
 			Event.current = new Event();
-			Input.key = KeyCode.None;
+			Input.held = Input.key;
 		}
 
 		static List<MonoBehaviour> Scripts() =>

@@ -38,9 +38,8 @@ namespace DragonRescue3D
 			get
 			{
                 bool mySound = false;
-                int sound = PlayerPrefs.GetInt("DragonRescue3D.Sound");
-                Debug.LogError(sound+  "ssssssssss");
-                mySound = true;
+                int sound = PlayerPrefs.GetInt("DragonRescue3D.Sound", 1);
+                mySound = sound != 0;
                 return mySound;
             }
 		}
