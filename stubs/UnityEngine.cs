@@ -284,7 +284,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Kept in memory; 0 when unset.
+	/// Kept in memory; the default value when unset.
 	/// </summary>
 	public static class PlayerPrefs
 	{
@@ -335,7 +335,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Runs one frame: a pending level load, Awake, Start, Update with due coroutines, OnGUI with
-		/// Event.current, due destroys. After it no key or event is held.
+		/// Event.current, due destroys. After it no event is held; a key stays held until the start lets go.
 		/// </summary>
 		public static void Frame(float seconds)
 		{
