@@ -37,10 +37,7 @@ namespace DragonRescue3D
 		{
 			get
 			{
-                bool mySound = false;
-                int sound = PlayerPrefs.GetInt("DragonRescue3D.Sound", 1);
-                mySound = sound != 0;
-                return mySound;
+                return PlayerPrefs.GetInt("DragonRescue3D.Sound", 1) != 0;
             }
 		}
 		
