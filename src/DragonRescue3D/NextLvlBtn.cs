@@ -11,20 +11,20 @@ namespace DragonRescue3D
         /// </summary>
         void OnMouseDown()
         {
-          int k =  PlayerPrefs.GetInt("DragonRescue3D.Score");
-          if (k >= GamePlayManager.instance.totalScore/1.3)
+          int score = PlayerPrefs.GetInt("DragonRescue3D.Score");
+          if (score >= GamePlayManager.instance.totalScore/1.3)
           {
               MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
               MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_2", true);
               MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_3", true);
               
           }
-          else if (k < GamePlayManager.instance.totalScore / 1.3 && k >= GamePlayManager.instance.totalScore / 2)
+          else if (score < GamePlayManager.instance.totalScore / 1.3 && score >= GamePlayManager.instance.totalScore / 2)
           {
               MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
               MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_2", true);
           }
-          else if (k < GamePlayManager.instance.totalScore / 2)
+          else if (score < GamePlayManager.instance.totalScore / 2)
           {
               MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
           }
